@@ -1,0 +1,6 @@
+// Shadowmap update modes for light shafts
+public enum LightShaftsShadowmapMode
+{
+    Dynamic,
+    Static
+}
