@@ -1,4 +1,6 @@
 using UnityEngine;
+using GoogleMobileAds.Api;
+using GoogleMobileAds.Common;
 
 public enum ControlsType
 {
@@ -23,6 +25,13 @@ public class GameSettings : MonoBehaviour {
     // PlayerPrefs for saving distance statistics
 	public string totalDistancePrefName = "TotalDistance";			
 	public string currentDistancePrefName = "CurrentDistance";
+    // Ad units and leaderboard
+	public string bannerUnitId;
+	public string interstitialUnitId;
+	public string leaderboardId;
+
+	private IGoogleMobileAdsBannerClient banner;				// Banner shown
+	private IGoogleMobileAdsInterstitialClient interstitial;	// Next interstitial to show
 
 
     // Singelton instance
@@ -57,7 +66,7 @@ public class GameSettings : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-
+		LoadInterstitial();
 	}
 
 
@@ -70,19 +79,38 @@ public class GameSettings : MonoBehaviour {
 
 	public void ReloadNormalBanner()
 	{
+		if (banner != null)
+			banner.DestroyBannerView();
 
+		banner = new StandInAdClient();
+		banner.CreateBannerView(bannerUnitId, AdSize.Banner, AdPosition.Bottom);
+		banner.LoadAd(new AdRequest());
+		banner.ShowBannerView();
 	}
 
 
 	public void ShowInterstitialBanner()
 	{
-
+		if (interstitial.IsLoaded())
+		{
+			interstitial.ShowInterstitial();
+			LoadInterstitial();
+		}
 	}
 
 
+	private void LoadInterstitial()
+	{
+		interstitial = new StandInAdClient();
+		interstitial.CreateInterstitialAd(interstitialUnitId);
+		interstitial.LoadAd(new AdRequest());
+	}
+
+
+	// Report saved total distance to the leaderboard
 	public void SaveToLeaderBoard()
 	{
-
+		Social.ReportScore(PlayerPrefs.GetInt(totalDistancePrefName, 0), leaderboardId, success => { });
 	}
 
 }
