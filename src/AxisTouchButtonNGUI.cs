@@ -73,10 +73,12 @@ public class AxisTouchButtonNGUI : MonoBehaviour
     // Return the axis to its centre in LateUpdate while not pressed.
     void LateUpdate()
     {
-        // Recentring runs at half of returnToCentreSpeed, so a speed of 3 moves 1.5 units per
-        // second.
-        if (!pressedThisFrame)
-		    axis.Update(Mathf.MoveTowards(axis.GetValue, axisCentre, returnToCentreSpeed*Time.deltaTime * 0.5f));
+        // Recentring runs at returnToCentreSpeed, so a speed of 3 moves 3 units per second. It runs
+        // while neither button of the pair is held, from the one on whose side of the centre the
+        // axis is, so that the shared axis is moved once a frame.
+        if (!pressedThisFrame && !(pairedWith && pairedWith.pressedThisFrame)
+            && (axis.GetValue - axisCentre) * (axisValue - axisCentre) > 0)
+		    axis.Update(Mathf.MoveTowards(axis.GetValue, axisCentre, returnToCentreSpeed*Time.deltaTime));
     }
 
     void OnPress(bool isPress)

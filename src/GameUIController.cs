@@ -13,7 +13,7 @@ public class GameUIController : MonoBehaviour {
 	public UILabel distanceLabel;								//
 	public Transform speedometerSprite;							// 2D speedometer needle
 	
-	public Vector2 speedometerAngles = new Vector2(-132,132);	// Speedometer needle angles
+	public Vector2 speedometerAngles = new Vector2(132,-132);	// Speedometer needle angles, from start to end
 	public float nStep = 0.5f;									// In game gear switching step
 	public float speedometerMaxAngleK = 1f;						// Car dependant speedometer needle rotation.
 	
@@ -101,9 +101,8 @@ public class GameUIController : MonoBehaviour {
 	// Used for [0; 60] range to deal with float values
 	public void UpdateSpeedometer(float value)
 	{	
-		// The needle starts at -132 and moves 10 degrees per speed unit times K. The clamp is
-		// between 132*K and -132, so for K > 1 the upper limit is never reached. Example: max
-		// speed 60 gives K 1; speed 30 gives -132 - 300 = -432, clamped to 132.
+		// The needle starts at 132 and turns toward -132*K by 10 degrees per speed unit times K.
+		// Example: max speed 60 gives K 1; speed 6 gives 132 - 60 = 72.
 		float v = Mathf.Clamp(speedometerAngles.x - value * 10 * speedometerMaxAngleK, speedometerAngles.y * speedometerMaxAngleK, speedometerAngles.x);
 		speedometerRotation.z = v;
 		

@@ -29,8 +29,8 @@ public static  class Helper {
 		BinaryFormatter bf = new BinaryFormatter();
 		MemoryStream ms = new MemoryStream();
 		bf.Serialize(ms, DataToSerialize);
-		// GetBuffer returns the whole internal buffer, which can be longer than the data written.
-		return System.Convert.ToBase64String(ms.GetBuffer());
+		// Only the bytes written, not the whole internal buffer.
+		return System.Convert.ToBase64String(ms.ToArray());
 	}
 	
 

@@ -167,6 +167,7 @@ public class Menu : MonoBehaviour {
     // Close in game menu and resume game  
     public void CloseGameMenu()
     { 
+        state = MenuState.Game;
         Time.timeScale = 1;
         gameMenu.SetActive(false);
         gameMenuButton.SetActive(true);

@@ -24,7 +24,7 @@ public class MusicPlayer : MonoBehaviour {
 
     public AudioClip[] playlist;                                                    // Playlist that contains tracks to play.
     private AudioSource audioSource;                                                    // Audio source component required by "RequireComponent" attribute.
-    private int lastTrackID = 0;                                                        // ID of the track that has played last.
+    private int lastTrackID = -1;                                                       // ID of the track that has played last, -1 before the first.
     private int randomTrackID;                                                          // A track ID that will be chosen randomly.
     private bool canPlay = true;                                                        // Used to check for empty playlist and play randomly or not.
 
@@ -96,14 +96,13 @@ public class MusicPlayer : MonoBehaviour {
         if (randomTrackID == lastTrackID)
         {
             randomTrackID = Random.Range(0, playlist.Length);
-            // lastTrackID is only updated when a reroll happened.
-            lastTrackID = randomTrackID;
         }
 
         // A new ID is picked every frame, but it is only used once the current track has ended.
         if (!audioSource.isPlaying)
         {
             PlayNewTrack(randomTrackID);
+            lastTrackID = randomTrackID;
         }
     }
 
@@ -113,8 +112,8 @@ public class MusicPlayer : MonoBehaviour {
     {
         if (!audioSource.isPlaying)
         {
-            // Increment happens before playing, so the first track played is index 1, not 0, when
-            // the list has more than one entry.
+            // Increment happens before playing; lastTrackID starts at -1, so the first track played
+            // is index 0.
             lastTrackID++;
 
             // Wraps back to 0 once past the last index; a list of one entry plays index 0 each
