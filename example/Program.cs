@@ -75,7 +75,7 @@ public static class Program
             if (part is UILabel)
                 Console.WriteLine(name + ": " + ((UILabel)part).text);
             else if (part is UIButton)
-                Console.WriteLine("[" + name + "] " + ((UIButton)part).normalSprite);
+                Console.WriteLine(("[" + name + "] " + ((UIButton)part).normalSprite).TrimEnd());
             else if (part is UIWidget)
                 Console.WriteLine(name + ": alpha " + ((UIWidget)part).alpha.ToString("0.##", CultureInfo.InvariantCulture)
                     + (angle != 0 ? ", angle " + angle.ToString("0.#", CultureInfo.InvariantCulture) : ""));
