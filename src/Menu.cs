@@ -51,8 +51,8 @@ public class Menu : MonoBehaviour {
 			state = MenuState.MainMenu;
 		}
         
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen on during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
 	
