@@ -10,7 +10,7 @@ public class CheckAspectRatio : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		aspectRatio = (float)Screen.width / (float)Screen.height;
+		aspectRatio = (float)Screen.width / Screen.height;
 		
 		// 1.59 sits just under 16:10 (1.6), so 16:10 and 16:9 screens get the HD camera and
 		// narrower ones such as 4:3 get the tablet camera.
