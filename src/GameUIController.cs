@@ -75,16 +75,16 @@ public class GameUIController : MonoBehaviour {
 	public void UpdateGearLabel(int gearValue, float speedValue)
 	{
 		// Gear numbers are shown counting from 1, so GearNum 0 displays as "1".
-		string v = (gearValue+1).ToString();
+		string gearText = (gearValue+1).ToString();
 		
 		// Below -nStep the label shows reverse; within ±nStep it shows "P" whatever the gear is.
 		if(speedValue < -nStep) 
-		{v = "R";} 
+		{gearText = "R";} 
 		else 
 		if(speedValue < nStep && speedValue > -nStep)
-		{v = "P";}
+		{gearText = "P";}
 		
-		gearLabel.text = v;
+		gearLabel.text = gearText;
 	}
 	
 
@@ -103,8 +103,7 @@ public class GameUIController : MonoBehaviour {
 	{	
 		// The needle starts at 132 and turns toward -132*K by 10 degrees per speed unit times K.
 		// Example: max speed 60 gives K 1; speed 6 gives 132 - 60 = 72.
-		float v = Mathf.Clamp(speedometerAngles.x - value * 10 * speedometerMaxAngleK, speedometerAngles.y * speedometerMaxAngleK, speedometerAngles.x);
-		speedometerRotation.z = v;
+		speedometerRotation.z = Mathf.Clamp(speedometerAngles.x - value * 10 * speedometerMaxAngleK, speedometerAngles.y * speedometerMaxAngleK, speedometerAngles.x);
 		
 		speedometerSprite.localRotation = Quaternion.Euler (speedometerRotation);
 	}
