@@ -13,13 +13,13 @@ public static  class Helper {
     // Convert seconds for better readability
 	public static string SecondsToTime(float seconds)
 	{
-		int seconds_un = (int)seconds % 60;
+		int secondsOfMinute = (int)seconds % 60;
 		// The int casts drop the fraction, e.g. 125.37 gives 2 minutes, 5 seconds and a fraction
 		// of 0.37.
 		int minutes = (int)seconds / 60;
-		float miliseconds = seconds - (int)seconds;
+		float fraction = seconds - (int)seconds;
 
-		return string.Format("{0:0}:{1:00}{2:.00}", minutes, seconds_un, miliseconds);
+		return string.Format("{0:0}:{1:00}{2:.00}", minutes, secondsOfMinute, fraction);
 	}
 	
 
@@ -46,21 +46,14 @@ public static  class Helper {
 			return (SortedList)bf.Deserialize(ms);
 		}
 
-		SortedList SD = GenNewList();
-
-		return SD;
+		return GenNewList();
 	}
 	
 
     // Returns a new empty list
 	private static SortedList GenNewList()
 	{
-		SortedList SD = new SortedList();
-		for (int i = 0; i < 10; i++)
-		{
-		}
-
-		return SD;
+		return new SortedList();
 	}
 
 }
