@@ -15,7 +15,7 @@ public class ShopItem : MonoBehaviour {
 	void Start () {
 
         // Only a stored 1 counts as owned; a missing key defaults to 0, which means not owned.
-        available = PlayerPrefs.GetInt("shopitem_" + itemIndex, 0) == 1 ? true : false;
+        available = PlayerPrefs.GetInt("shopitem_" + itemIndex, 0) == 1;
 	}
 
 
